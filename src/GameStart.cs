@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using UnityEngine.Advertisements;
 using UnityStandardAssets.ImageEffects;
 using System.Collections;
 
@@ -563,6 +564,10 @@ public class GameStart : MonoBehaviour {
 	}
     private void ShowAd(string zone = "rewardedVideo")
 	{
+		ShowOptions options = new ShowOptions();
+		// The coins come only for a video watched to the end.
+		options.resultCallback = result => { if (result == ShowResult.Finished) ifVideoWatched(); };
+		Advertisement.Show(zone, options);
     }
 
 	public void ifVideoWatched()
