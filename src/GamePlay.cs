@@ -121,6 +121,8 @@ public class GamePlay : MonoBehaviour
         // Each purchased point adds 20; for example, 3 HealthPoints raise maxHealth by 60.
         player.GetComponent<vThirdPersonController>().maxHealth += PlayerPrefs.GetInt("HealthPoints") * 20;
         player.GetComponent<vThirdPersonController>().maxStamina += PlayerPrefs.GetInt("StaminaPoints") * 20;
+        // The player's death fails the level.
+        player.GetComponent<vThirdPersonController>().onDead.AddListener(delegate { StartCoroutine(ILevelFailed()); });
 
         // Swords from index 9 up also swap the renderer material to Weapon2.
         if (swordIndex > 8)
