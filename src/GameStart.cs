@@ -109,9 +109,8 @@ public class GameStart : MonoBehaviour {
 	}
 	void Update ()
 	{
-		// GetKey fires on every frame the key is held, so Exit and its panel coroutine restart
-		// each frame.
-		if(Input.GetKey(KeyCode.Escape))
+		// GetKeyDown fires once, on the frame the key goes down, so Exit runs once a press.
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			Exit();
 		}

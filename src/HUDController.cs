@@ -24,7 +24,7 @@ public class HUDController : MonoBehaviour
     {
         // Each frame, the bar moves a fraction of the way toward current/max, so it eases toward
         // the value instead of jumping.
-        healthSlider.fillAmount = Mathf.Lerp(healthSlider.fillAmount, cntrl.currentHealth / cntrl.maxHealth, 1 * Time.fixedDeltaTime); //Lerp for smooth value
-        staminaSlider.fillAmount = Mathf.Lerp(staminaSlider.fillAmount, cntrl.currentStamina / cntrl.maxStamina, 1 * Time.fixedDeltaTime); //Lerp for smooth value
+        healthSlider.fillAmount = Mathf.Lerp(healthSlider.fillAmount, cntrl.currentHealth / cntrl.maxHealth, 1 * Time.deltaTime); //Lerp for smooth value
+        staminaSlider.fillAmount = Mathf.Lerp(staminaSlider.fillAmount, cntrl.currentStamina / cntrl.maxStamina, 1 * Time.deltaTime); //Lerp for smooth value
     }
 }
