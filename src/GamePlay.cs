@@ -223,11 +223,11 @@ public class GamePlay : MonoBehaviour
             ConsoliAds.Instance.ShowInterstitial(2);
 
             PlayerPrefs.SetInt("SkillPoints", PlayerPrefs.GetInt("SkillPoints") + 2);
-            txt_skillPoints.text = 2 + string.Empty;
+            txt_skillPoints.text = "2";
         }
         else
         {
-            txt_skillPoints.text = 0 + string.Empty;
+            txt_skillPoints.text = "0";
         }
         // On boss levels (multiples of 5), the score is added only after the rate panel is
         // answered, through ILevelUpRate. Other levels add 8 to 12 points here, because the int
